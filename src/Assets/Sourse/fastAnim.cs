@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class fastAnim : MonoBehaviour
+{
+    public void isAnim()
+    {
+        GetComponent<Animator>().SetTrigger("isAdd");
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class SceneLoader : MonoBehaviour
+{
+    void Start()
+    {
+        Application.LoadLevel("main");
+    }
+}
