@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class LanguageSettings : MonoBehaviour
 {
-    public int LanguageIndex;
+    public int lng;
 
     public PlayerState Player;
     public InventoryState lib;
@@ -123,42 +123,42 @@ public class LanguageSettings : MonoBehaviour
     }
     public void SetLanguageFrench()
     {
-        LanguageIndex = 7;
+        lng = 7;
     }
     public void SetLanguageChinese()
     {
-        LanguageIndex = 6;
+        lng = 6;
     }
     public void SetLanguageTurkish()
     {
-        LanguageIndex = 5;
+        lng = 5;
     }
     public void SetLanguagePortuguese()
     {
-        LanguageIndex = 4;
+        lng = 4;
     }
     public void SetLanguageSpanish()
     {
-        LanguageIndex = 3;
+        lng = 3;
     }
     public void SetLanguagePolish()
     {
-        LanguageIndex = 2;
+        lng = 2;
     }
     public void SetLanguageRussian()
     {
-        LanguageIndex = 1;
+        lng = 1;
     }
     public void SetLanguageEnglish()
     {
-        LanguageIndex = 0;
+        lng = 0;
     }
 
 
     // Start is called before the first frame update
     void Start()
     {
-        LanguageIndex = PlayerPrefs.GetInt("lng");
+        lng = PlayerPrefs.GetInt("lng");
         isac = PlayerPrefs.GetInt("ac");
         isms = PlayerPrefs.GetInt("ms");
         isge = PlayerPrefs.GetInt("ge");
@@ -233,8 +233,8 @@ public class LanguageSettings : MonoBehaviour
         }
 
 
-        PlayerPrefs.SetInt("lng", LanguageIndex);
-        if (LanguageIndex == 0)
+        PlayerPrefs.SetInt("lng", lng);
+        if (lng == 0)
         {
             language.text = "Language";
             menu.text = "Click to continue";
@@ -253,7 +253,7 @@ public class LanguageSettings : MonoBehaviour
             GenerationNoticeText.text = "Attention! The game has a generation system, and since you started the game, the card will be generated when you start a new game!";
             ContinueText.text = "Continue";
             adLoad.text = "Or load from viewing ads";
-        }else if (LanguageIndex == 1)
+        }else if (lng == 1)
         {
             language.text = "Язык";
             menu.text = "Нажми чтобы продолжить";
@@ -273,7 +273,7 @@ public class LanguageSettings : MonoBehaviour
             ContinueText.text = "Продолжить";
             adLoad.text = "Либо загрузить за просмотр рекламы";
         }
-        else if (LanguageIndex == 2)
+        else if (lng == 2)
         {
             language.text = "Język";
             menu.text = "Kliknij, aby kontynuować";
@@ -292,7 +292,7 @@ public class LanguageSettings : MonoBehaviour
             GenerationNoticeText.text = "Uwaga, proszę! Gra ma system generacji, a od momentu rozpoczęcia gry karta zostanie wygenerowana po uruchomieniu nowej gry!";
             ContinueText.text = "Kontynuuj";
             adLoad.text = "Lub ładuj z wyświetlania reklam";
-        }else if (LanguageIndex == 3)
+        }else if (lng == 3)
         {
             language.text = "Idioma";
             menu.text = "Haga clic para continuar";
@@ -311,7 +311,7 @@ public class LanguageSettings : MonoBehaviour
             GenerationNoticeText.text = "Atención por favor! El juego tiene un sistema de generación, y desde que comenzaste el juego, ¡la tarjeta se generará cuando comiences un nuevo juego!";
             ContinueText.text = "Continuar";
             adLoad.text = "O cargar desde ver anuncios";
-        }else if (LanguageIndex == 4)
+        }else if (lng == 4)
         {
             language.text = "Idioma";
             menu.text = "Clique para continuar";
@@ -330,7 +330,7 @@ public class LanguageSettings : MonoBehaviour
             GenerationNoticeText.text = "Atenção por favor! O jogo tem um sistema de geração, e desde que você começou o jogo, o cartão será gerado quando você iniciar um novo jogo!";
             ContinueText.text = "Continue";
             adLoad.text = "Ou carregue a partir da visualização de anúncios";
-        }else if (LanguageIndex == 5)
+        }else if (lng == 5)
         {
             language.text = "dil";
             menu.text = "Devam etmek için tıklayın";
@@ -349,7 +349,7 @@ public class LanguageSettings : MonoBehaviour
             GenerationNoticeText.text = "Dikkat lütfen! Oyunun bir jenerasyon sistemi var ve oyunu başlattığınız için yeni bir oyun başlattığınızda kart oluşturulacak!";
             ContinueText.text = "ilerlemek";
             adLoad.text = "Veya reklamları görüntülemek için yükle";
-        }else if (LanguageIndex == 6)
+        }else if (lng == 6)
         {
             language.text = "语言";
             menu.text = "点击继续";
@@ -368,7 +368,7 @@ public class LanguageSettings : MonoBehaviour
             GenerationNoticeText.text = "请注意！ 游戏有一个生成系统，自从你开始游戏后，当你开始新游戏时会生成卡片！";
             ContinueText.text = "继续";
             adLoad.text = "或者从观看广告加载";
-        }else if (LanguageIndex == 7)
+        }else if (lng == 7)
         {
             language.text = "Langue";
             menu.text = "Cliquez pour continuer";

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class RunStamina : MonoBehaviour
+{
+    public float stam;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Scp049Controller : MonoBehaviour
+{
+    public bool isAct;
+}

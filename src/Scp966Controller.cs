@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Scp966Controller : MonoBehaviour
+{
+    public bool isAct;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Yplace : MonoBehaviour
+{
+    public int num;
+}

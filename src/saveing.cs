@@ -1,0 +1,10 @@
+using UnityEngine;
+using Ads;
+
+public class saveing : MonoBehaviour
+{
+    public void RequestRewardBasedVideo()
+    {
+        RewardedVideo.Request();
+    }
+}
