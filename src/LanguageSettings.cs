@@ -88,9 +88,9 @@ public class LanguageSettings : MonoBehaviour
     }
     public void ToggleNewYear()
     {
-        if(isny == 1)
+        if(isny == 0)
         {
-            isny = 0;
+            isny = 1;
             NewYearRoot.SetActive(false);
             nyhat.SetActive(false);
             nyhatr.SetActive(false);
@@ -103,9 +103,9 @@ public class LanguageSettings : MonoBehaviour
             NewYearDecorations[5].SetActive(false);
             NewYearDecorations[6].SetActive(false);
             NewYearDecorations[7].SetActive(false);
-        }else if(isny == 0)
+        }else if(isny == 1)
         {
-            isny = 1;
+            isny = 0;
             NewYearRoot.SetActive(true);
             nyhat.SetActive(true);
             nyhatr.SetActive(true);

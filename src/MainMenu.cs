@@ -177,6 +177,7 @@ public class MainMenu : MonoBehaviour
         Sacrifice = PlayerPrefs.GetInt("sac");
         Complexity = PlayerPrefs.GetInt("Complexity");
         rndStage = PlayerPrefs.GetInt("rnds");
+        isStarted = PlayerPrefs.GetInt("isS");
         rnd = UnityEngine.Random.Range(1, 4);
 
         if (Player.dtyp < 2)
@@ -228,7 +229,6 @@ public class MainMenu : MonoBehaviour
             isStarted = 1;
         }
 
-        isStarted = PlayerPrefs.GetInt("isS");
 
     }
 

@@ -194,13 +194,17 @@ public class DeviceToggleTests : Scene
         Assert.True(device.txt.activeSelf);
         Frames(49);
         Assert.False(device.txt.activeSelf);
+        device.lang.SetLanguageFrench();
         device.toggle();
-        Assert.Equal("Turned on", device.mind.text);
+        Assert.Equal("Activé", device.mind.text);
         Assert.True(device.SecurityComputer.rdc);
+        device.lang.SetLanguageChinese();
+        device.toggle();
+        Assert.Equal("已关闭", device.mind.text);
     }
 
     [Fact]
-    public void TheSettingIsSavedAndReadBackAndSaveLoadFollowIt()
+    public void TheSettingIsSavedAndReadBackAndLoadBringsBackTheSavedOne()
     {
         Frames();
         device.toggle();
@@ -211,7 +215,10 @@ public class DeviceToggleTests : Scene
         Host.Load("main");
         Frames();
         Assert.False(device.SecurityComputer.rdc);
+        device.toggle();
+        Frames();
         device.Load();
+        Assert.False(device.SecurityComputer.rdc);
         Assert.False(device.isAct);
         Assert.Equal(1, device.rdcact);
     }

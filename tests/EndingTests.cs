@@ -82,7 +82,6 @@ public class EndingTests : Scene
         PastGuards();
         escape.isEnd = true;
         escape.EndType = type;
-        escape.end.EndingType = type;
         Move("PlayerTransform", 20);
         Frames();
         Assert.False(escape.end.isAct);
@@ -91,7 +90,12 @@ public class EndingTests : Scene
         Assert.False(escape.isEnd);
         Assert.True(escape.end.isAct);
         Assert.Contains("sound " + sound + " on ending", Output);
+        Assert.Equal(type, escape.end.EndingType);
         Assert.False(Parameter(escape.mtfanim, "isGo"));
+        Frames();
+        Host.Load("main");
+        Frames();
+        Assert.False(escape.isEnd);
     }
 
     [Fact]
@@ -107,6 +111,7 @@ public class EndingTests : Scene
         Frames();
         Assert.Contains("sound explotion on ending", Output);
         Assert.True(escape.end.isAct);
+        Assert.Equal(2, escape.end.EndingType);
         Assert.False(escape.alarm.activeSelf);
     }
 
@@ -124,7 +129,7 @@ public class EndingTests : Scene
     }
 
     [Fact]
-    public void GuardsAtTheExitShootThePlayerWithoutTheHazmatSuit()
+    public void GuardsAtTheExitShootThePlayerLessInArmourAndNotInTheHazmatSuit()
     {
         PastGuards();
         var guards = Get<endbshoot>();
@@ -132,9 +137,12 @@ public class EndingTests : Scene
         Frames(15);
         Assert.Equal(91, guards.stats.hp);
         Assert.Contains("sound impact on endbshoot", Output);
+        guards.lib.item3 = 4;
+        Frames(15);
+        Assert.Equal(86, guards.stats.hp);
         guards.lib.item3 = 5;
         Frames(15);
-        Assert.Equal(91, guards.stats.hp);
+        Assert.Equal(86, guards.stats.hp);
     }
 
     [Fact]

@@ -76,6 +76,7 @@ public class InventoryTests : Scene
         pickup.pickup();
         Assert.Equal(1, pickup.achiv.progress[3]);
         Assert.Equal("Achieved achievement!", pickup.mind.mindText.text);
+        Assert.True(pickup.mind.isAct);
         Frames();
         pickup.pickup();
         Assert.Equal(6, lib.item2);

@@ -147,18 +147,16 @@ public class MainMenuTests : Scene
     }
 
     [Fact]
-    public void GenerationRandomisesTheRoomsThenResetsTheItems()
+    public void ANewGameRandomisesTheRoomsThenResetsTheItems()
     {
-        PastGuards();
-        menu.isStarted = 1;
-        menu.rndStage = 0;
-        menu.rndR4.CrossVariant = 9;
-        Move("itemsSave", 5);
-        Move("nullObj", 9, 9);
+        PlayerPrefs.SetInt("rndR3", 9);
         Frames();
+        Assert.Equal(1, menu.isStarted);
         Assert.Equal(1, menu.rndStage);
         Assert.InRange(menu.rndR4.CrossVariant, 0, 2);
-        Assert.Equal(new Vector3(5, 0, 0), Get<itemsSave>().transform.position);
+        menu.GuardSquad.isAct = true;
+        Move("itemsSave", 5);
+        Move("nullObj", 9, 9);
         Frames();
         Assert.Equal(2, menu.rndStage);
         Assert.Equal(new Vector3(9, 9, 0), Get<itemsSave>().transform.position);
@@ -242,10 +240,11 @@ public class SettingsTests : Scene
         Assert.False(settings.lib.isGlow);
         Assert.False(settings.Player.isGlow);
         Assert.False(settings.GlowEffect.activeSelf);
-        Assert.True(settings.NewYearDecorations[7].activeSelf);
-        settings.ToggleNewYear();
         Assert.False(settings.NewYearDecorations[7].activeSelf);
         Assert.False(settings.nyhat.activeSelf);
+        settings.ToggleNewYear();
+        Assert.True(settings.NewYearDecorations[7].activeSelf);
+        Assert.True(settings.NewYearRoot.activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("ny"));
     }
 

@@ -165,6 +165,7 @@ public class PocketDimensionTests : Scene
         Assert.Equal(2, door.achiv.progress[2]);
         Assert.Contains("sound AchievementSound on pdDoor", Output);
         Assert.Equal("Achieved achievement!", door.mind.mindText.text);
+        Assert.True(door.mind.isAct);
         door.rnd = 1;
         door.use();
         Assert.Equal(0, door.stats.hp);

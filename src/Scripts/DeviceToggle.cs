@@ -45,6 +45,14 @@ public class DeviceToggle : MonoBehaviour
             {
                 mind.text = "dahil";
             }
+            else if (lang.lng == 6)
+            {
+                mind.text = "已开启";
+            }
+            else if (lang.lng == 7)
+            {
+                mind.text = "Activé";
+            }
 
         }
         else
@@ -75,6 +83,14 @@ public class DeviceToggle : MonoBehaviour
             {
                 mind.text = "kapalı";
             }
+            else if (lang.lng == 6)
+            {
+                mind.text = "已关闭";
+            }
+            else if (lang.lng == 7)
+            {
+                mind.text = "Désactivé";
+            }
         }
         txt.SetActive(true);
         SecurityComputer.rdc = !SecurityComputer.rdc;
@@ -102,6 +118,7 @@ public class DeviceToggle : MonoBehaviour
     public void Load()
     {
         rdcact = PlayerPrefs.GetInt("rdcactSave");
+        SecurityComputer.rdc = rdcact == 0;
         if (SecurityComputer.rdc)
         {
             isAct = true;

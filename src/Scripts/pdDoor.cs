@@ -77,6 +77,7 @@ public class pdDoor : MonoBehaviour
                     {
                         audio = GetComponent<AudioSource>();
                         audio.PlayOneShot(AchievementSound, 0.7F);
+                        mind.isAct = true;
                         if(PlayerPrefs.GetInt("lng") == 0)
                         {
                             mind.mindText.text = "Achieved achievement!";

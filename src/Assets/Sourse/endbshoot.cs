@@ -49,7 +49,7 @@ public class endbshoot : MonoBehaviour
                     ending.end.EndingType = 0;
                     time = 0;
                 }
-                else if (lib.item3 == 3)
+                else if (lib.item3 == 4)
                 {
                     Effects.isPain();
                     Effects.isGlitch();

@@ -64,6 +64,7 @@ public class ending : MonoBehaviour
                         audio = GetComponent<AudioSource>();
                         audio.PlayOneShot(explotion, 0.8f);
                         end.isAct = true;
+                        end.EndingType = EndType;
                         isEnd = false;
                         mtfanim.StopRunning();
                         plydis = 0;
@@ -82,6 +83,8 @@ public class ending : MonoBehaviour
         else
         {
             alarm.SetActive(false);
+            isEndInt = 0;
+            PlayerPrefs.SetInt("endInt", isEndInt);
         }
 
         if (plydis <= 5 && plydis > 0)
@@ -90,6 +93,7 @@ public class ending : MonoBehaviour
             isEnd = false;
             mtfanim.StopRunning();
             end.isAct = true;
+            end.EndingType = EndType;
             audio = GetComponent<AudioSource>();
             if (end.EndingType == 0)
             {

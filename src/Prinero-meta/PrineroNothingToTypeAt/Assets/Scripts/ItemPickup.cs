@@ -65,6 +65,7 @@ public class ItemPickup : MonoBehaviour
 				if (achiv.progress[3] < 1)
 				{
 					achiv.progress[3] = achiv.progress[3] + 1; audio = GetComponent<AudioSource>(); audio.PlayOneShot(AchievementSound, 0.7F);
+					mind.isAct = true;
 					if (PlayerPrefs.GetInt("lng") == 0)
 					{
 						mind.mindText.text = "Achieved achievement!";
@@ -194,6 +195,7 @@ public class ItemPickup : MonoBehaviour
 				if (achiv.progress[3] < 1)
 				{
 					achiv.progress[3] = achiv.progress[3] + 1; audio = GetComponent<AudioSource>(); audio.PlayOneShot(AchievementSound, 0.7F);
+					mind.isAct = true;
 					if (PlayerPrefs.GetInt("lng") == 0)
 					{
 						mind.mindText.text = "Achieved achievement!";
