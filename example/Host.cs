@@ -192,7 +192,7 @@ public static class Host
 
     static string Describe(object value)
     {
-        if (value is GameObject gameObject) return gameObject.activeSelf ? "active" : "inactive";
+        if (value is GameObject gameObject) return (gameObject.activeSelf ? "active " : "inactive ") + gameObject.transform.position;
         if (value is Transform transform) return transform.position.ToString();
         if (value is Text text) return text.text;
         if (value is Slider slider) return Describe(slider.value);
@@ -236,6 +236,7 @@ public static class Host
             {
                 Console.WriteLine(field.Name + " = " + Describe(field.GetValue(script)));
             }
+            Console.WriteLine("own object: enabled = " + script.enabled + ", " + Describe(script.gameObject) + ", animator " + Describe(script.GetComponent<Animator>()) + ", orthographicSize = " + Describe(script.GetComponent<Camera>().orthographicSize));
         }
         else
         {

@@ -13,4 +13,20 @@ public class achiv : MonoBehaviour
             values[i].text = "" + progress[i];
         }
     }
+
+    void Start()
+    {
+        for (int i = 0; i < progress.Length; i++)
+        {
+            progress[i] = PlayerPrefs.GetInt("ach" + i);
+        }
+    }
+
+    void Update()
+    {
+        for (int i = 0; i < progress.Length; i++)
+        {
+            PlayerPrefs.SetInt("ach" + i, progress[i]);
+        }
+    }
 }

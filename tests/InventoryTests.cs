@@ -85,6 +85,20 @@ public class InventoryTests : Scene
     }
 
     [Fact]
+    public void AchievementsAreStillThereAfterARelaunch()
+    {
+        PastGuards();
+        var pickup = Get<ItemPickup>();
+        pickup.itemtyp = 6;
+        pickup.pickup();
+        Frames();
+        Host.Load("main");
+        Frames();
+        Get<MainMenu>().ShowAchievements();
+        Assert.Equal("1", Get<achiv>().values[3].text);
+    }
+
+    [Fact]
     public void HeadupFillsSlotThreeElseShowsTheUpError()
     {
         PastGuards();
