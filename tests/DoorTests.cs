@@ -185,6 +185,7 @@ public class DeviceToggleTests : Scene
     {
         Frames();
         Assert.True(device.SecurityComputer.rdc);
+        device.txt.SetActive(false);
         device.toggle();
         Assert.False(device.SecurityComputer.rdc);
         Assert.Equal("Turned off", device.mind.text);

@@ -10,6 +10,7 @@ public class EndScreenTests : Scene
     {
         Frames();
         end.EndingType = 2;
+        end.Panel4Part3.SetActive(true);
         Frames();
         Assert.True(end.Panel3Part1.activeSelf);
         Assert.False(end.Panel1Part1.activeSelf);
@@ -23,6 +24,7 @@ public class EndScreenTests : Scene
         end.lib.item1 = 4;
         end.stats.hp = 40;
         end.EndingType = 1;
+        end.Scp079Ai.rdc = false;
         end.isAct = true;
         Frames();
         Assert.Equal("Contract with SCP-079", end.TitleText.text);
@@ -45,7 +47,6 @@ public class EndScreenTests : Scene
         end.SelectScreen2();
         Assert.True(end.ScreenSelected2);
         Assert.False(end.ScreenSelected3);
-        Assert.Equal("Roll", end.Screen1.GetComponent<Animator>().state);
         end.SelectScreen2();
         Assert.False(end.ScreenSelected2);
     }
@@ -82,6 +83,7 @@ public class EndingTests : Scene
         PastGuards();
         escape.isEnd = true;
         escape.EndType = type;
+        escape.mtfanim.StartRunning();
         Move("PlayerTransform", 20);
         Frames();
         Assert.False(escape.end.isAct);

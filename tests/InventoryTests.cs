@@ -147,6 +147,7 @@ public class InventoryTests : Scene
         view.isHud = false;
         lib.item3 = 6;
         view.stats.isPd = 2;
+        view.Item1499Active.SetActive(false);
         Frames();
         Assert.True(view.item6.activeSelf);
         Assert.False(view.InventoryIcon6.activeSelf);
@@ -298,6 +299,8 @@ public class ItemTests : Scene
         var goggles = Get<NightVision>();
         Move("droppos", 2, 3);
         goggles.isAct = true;
+        goggles.nightL.SetActive(false);
+        goggles.nightR.SetActive(false);
         Frames();
         Assert.Equal(new Vector3(2, 3, 0), Get<lootpos>().transform.position);
         Assert.True(goggles.nightL.activeSelf);

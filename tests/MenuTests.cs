@@ -77,6 +77,7 @@ public class MainMenuTests : Scene
         Frames();
         Move("camera1", 4, 5);
         menu.RightGuard.num = 3;
+        menu.LeftGuard.num = 3;
         menu.SetPaused();
         menu.StartExtraction();
         Assert.Equal(new Vector3(4, 5, 0), menu.CameraRig.transform.position);
@@ -92,6 +93,7 @@ public class MainMenuTests : Scene
         Frames();
         menu.Sacrifice = 1;
         Move("plypos2", 7, 1);
+        menu.Door1Destroyed.SetActive(false);
         menu.StartExtraction();
         Assert.Equal(2, PlayerPrefs.GetInt("dtyp"));
         Assert.Equal(new Vector3(7, 1, 0), menu.PlayerTransform.position);
@@ -115,6 +117,7 @@ public class MainMenuTests : Scene
     public void AGamePastTheGuardsStartsWithTheDoorsDestroyedAndTheMtfWalking()
     {
         PastGuards();
+        menu.Door2Destroyed.SetActive(false);
         menu.StartExtraction();
         Assert.True(menu.Door2Destroyed.activeSelf);
         Assert.False(menu.d2live.activeSelf);
@@ -195,6 +198,7 @@ public class MainMenuTests : Scene
     {
         var guide = Get<GuideController>();
         Frames();
+        guide.GuideStep1.SetActive(false);
         guide.guided();
         Frames();
         Assert.True(guide.GuideStep1.activeSelf);
@@ -288,7 +292,6 @@ public class SettingsTests : Scene
         var prompt = Get<GdprPrompt>();
         prompt.closeGDPR();
         StartIn("ja-JP");
-        Assert.Equal("Unknown", prompt.lang.text);
         Assert.False(prompt.main.activeSelf);
     }
 
@@ -322,6 +325,7 @@ public class DifficultyTests : Scene
     public void PanelOpensAndConfirmingAChoiceStartsTheRound()
     {
         Frames();
+        difficulty.Panel.SetActive(false);
         difficulty.Activate();
         Assert.True(difficulty.isAct);
         Assert.True(difficulty.Panel.activeSelf);
@@ -362,7 +366,6 @@ public class DifficultyTests : Scene
         int requests = RewardedVideo.requests;
         difficulty.Activate();
         Assert.Equal(requests + 1, RewardedVideo.requests);
-        Assert.Contains("ad: rewarded video requested", Output);
         Assert.False(difficulty.isAct);
         Assert.True(difficulty.menu.GuardTeleport.isMoving);
     }

@@ -56,6 +56,7 @@ public class MtfPatrolTests : Scene
         Patrol();
         mtf.guard.isActive = true;
         mtf.guard.ntfDis = 5;
+        mtf.splash1.SetActive(false);
         Frames(50);
         Assert.Contains("sound kill on MtfTeleporter", Output);
         Assert.True(mtf.splash1.activeSelf);
@@ -122,6 +123,7 @@ public class GuardTests : Scene
         var squad = Get<MtfController>();
         Frames();
         squad.isAct = true;
+        squad.SpawnState.isAct = true;
         Frames();
         Assert.True(squad.livemtf1.activeSelf);
         Assert.False(squad.DeadMtfOne.activeSelf);
@@ -148,6 +150,7 @@ public class GuardTests : Scene
         Move("DoorPointA", 5);
         Move("DoorPointB", 6);
         right.door.togg = true;
+        right.door.GetComponent<Animator>().SetBool("isopen", true);
         Move("plyl", 1);
         Frames();
         Assert.True(right.transform.position.x > 0);
@@ -177,9 +180,11 @@ public class GuardTests : Scene
     public void FartherStillThePlayerIsShot()
     {
         Squad();
+        Get<ResetHandler>().enabled = false;
         Move("plyl", 10);
         Frames();
         Assert.True(right.stats.DeathState.isAct);
+        Assert.Equal(-10, right.stats.hp);
         Assert.Equal(0, right.PlayerState.dtyp);
         Assert.True(right.ScreenEffects.pain);
         Assert.Contains("sound impact3 on MtfRightTrigger", Output);

@@ -87,6 +87,7 @@ public class ScreenEffectTests : Scene
     [Fact]
     public void TheGlitchRunsFor90FixedFrames()
     {
+        effects.gScript.enabled = false;
         effects.isGlitch();
         Frames(89);
         Assert.True(effects.gScript.enabled);
@@ -229,6 +230,7 @@ public class PlayerTests : Scene
     {
         Frames();
         var right = Get<andrcon>();
+        right.Player.PointRight.SetActive(false);
         Send("andrcon", "OnMouseDown");
         Frames();
         Assert.Equal(2.5f, right.Body.GetComponent<Rigidbody2D>().velocity.x);
