@@ -426,42 +426,42 @@ public class EndScreenController : MonoBehaviour
                 else if (lang.lng == 2)
                 {
                     TitleText.text = "Umowa z SCP-079";
-                    ChoiceText.text = "Ucieczka przez Bramę A";
+                    ChoiceText.text = "Ucieczka przez Bramę B";
                     ConditionText.text = "Upadasz pod ciężarem";
                     OutcomeText.text = "Uciekłeś, ale zostałeś zabity przez eksplozję.";
                 }
                 else if (lang.lng == 3)
                 {
                     TitleText.text = "Contrato con SCP-079";
-                    ChoiceText.text = "Escape a través de la puerta A";
+                    ChoiceText.text = "Escape a través de la puerta B";
                     ConditionText.text = "Caes bajo la explosión";
                     OutcomeText.text = "Escapaste, pero te mató una explosión.";
                 }
                 else if (lang.lng == 4)
                 {
                     TitleText.text = "Contrato com SCP-079";
-                    ChoiceText.text = "Escapar pelo Portão A";
+                    ChoiceText.text = "Escapar pelo Portão B";
                     ConditionText.text = "Você cai sob explosão";
                     OutcomeText.text = "Você escapou, mas foi morto por uma explosão.";
                 }
                 else if (lang.lng == 5)
                 {
                     TitleText.text = "SCP-079 ile sözleşme";
-                    ChoiceText.text = "Kapı A'dan Kaçış";
+                    ChoiceText.text = "Kapı B'den Kaçış";
                     ConditionText.text = "Patlamanın altına düştün";
                     OutcomeText.text = "Kaçtın, ama bir patlama yüzünden öldürüldün.";
                 }
                 else if (lang.lng == 6)
                 {
                     TitleText.text = "与SCP-079签约";
-                    ChoiceText.text = "逃离A门";
+                    ChoiceText.text = "逃离B门";
                     ConditionText.text = "你陷入了爆炸";
                     OutcomeText.text = "你逃脱了，但你被爆炸杀死了。";
                 }
                 else if (lang.lng == 7)
                 {
                     TitleText.text = "Accord avec SCP-079";
-                    ChoiceText.text = "Échapper par la porte a";
+                    ChoiceText.text = "Échapper par la porte b";
                     ConditionText.text = "Vous tombez sous le souffle";
                     OutcomeText.text = "Vous vous êtes échappé, mais vous avez été tué par une explosion.";
                 }
@@ -485,42 +485,42 @@ public class EndScreenController : MonoBehaviour
                 else if (lang.lng == 2)
                 {
                     TitleText.text = "Umowa z SCP-079";
-                    ChoiceText.text = "Ucieczka przez Bramę A";
+                    ChoiceText.text = "Ucieczka przez Bramę B";
                     ConditionText.text = "Nie upadasz pod wybuchem";
                     OutcomeText.text = "Uciekłeś, unikając eksplozji.";
                 }
                 else if (lang.lng == 3)
                 {
                     TitleText.text = "Contrato con SCP-079";
-                    ChoiceText.text = "Escape a través de la puerta A";
+                    ChoiceText.text = "Escape a través de la puerta B";
                     ConditionText.text = "No caigas bajo la explosión.";
                     OutcomeText.text = "Escapaste, evitando la explosión.";
                 }
                 else if (lang.lng == 4)
                 {
                     TitleText.text = "Contrato com SCP-079";
-                    ChoiceText.text = "Escapar pelo Portão A";
+                    ChoiceText.text = "Escapar pelo Portão B";
                     ConditionText.text = "Você não cai sob a explosão";
                     OutcomeText.text = "Você escapou, evitando a explosão.";
                 }
                 else if (lang.lng == 5)
                 {
                     TitleText.text = "SCP-079 ile sözleşme";
-                    ChoiceText.text = "Kapı A'dan Kaçış";
+                    ChoiceText.text = "Kapı B'den Kaçış";
                     ConditionText.text = "Patlamanın altına düşmüyorsun";
                     OutcomeText.text = "Patlamadan kaçınarak kaçtınız.";
                 }
                 else if (lang.lng == 6)
                 {
                     TitleText.text = "与SCP-079签约";
-                    ChoiceText.text = "逃离A门";
+                    ChoiceText.text = "逃离B门";
                     ConditionText.text = "你不会受到爆炸";
                     OutcomeText.text = "你逃脱了，避免了爆炸。";
                 }
                 else if (lang.lng == 7)
                 {
                     TitleText.text = "Accord avec SCP-079";
-                    ChoiceText.text = "Échapper par la porte a";
+                    ChoiceText.text = "Échapper par la porte b";
                     ConditionText.text = "Vous ne tombez pas sous l'explosion";
                     OutcomeText.text = "Vous vous êtes échappé en évitant l'explosion.";
                 }
