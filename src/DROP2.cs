@@ -230,8 +230,11 @@ public class DROP2 : MonoBehaviour
 
         if (isdrop)
         {
-            audio = GetComponent<AudioSource>();
-            audio.PlayOneShot(impact, 0.7f);
+            if (lib.item2 != 0)
+            {
+                audio = GetComponent<AudioSource>();
+                audio.PlayOneShot(impact, 0.7f);
+            }
             if (lib.item2 == 1)
             {
                 card1.transform.position = GameObject.Find("droppos").transform.position;

@@ -232,8 +232,11 @@ public class ItemDropper : MonoBehaviour
 
         if (isdrop)
             {
-            audio = GetComponent<AudioSource>();
-            audio.PlayOneShot(impact, 0.7f);
+            if (lib.item1 != 0)
+            {
+                audio = GetComponent<AudioSource>();
+                audio.PlayOneShot(impact, 0.7f);
+            }
             if (lib.item1 == 1)
             {
                 card1.transform.position = GameObject.Find("droppos").transform.position;

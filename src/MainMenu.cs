@@ -330,6 +330,9 @@ public class MainMenu : MonoBehaviour
             DeathState.PinkCardItems.Reset();
             DeathState.CupItems.Reset();
             DeathState.medic.Reset();
+            DeathState.water.Reset();
+            DeathState.Scp500Items.Reset();
+            DeathState.armor.Reset();
             DeathState.ssuit.Reset();
             DeathState.Scp714Items.Reset();
             DeathState.Scp178Items.Reset();

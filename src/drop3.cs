@@ -96,8 +96,11 @@ public class drop3 : MonoBehaviour
 
         if (isdrop)
             {
-            audio = GetComponent<AudioSource>();
-            audio.PlayOneShot(impact, 0.7f);
+            if (lib.item3 != 0)
+            {
+                audio = GetComponent<AudioSource>();
+                audio.PlayOneShot(impact, 0.7f);
+            }
             if (lib.item3 == 1)
             {
                 card1.transform.position = GameObject.Find("droppos").transform.position;

@@ -320,7 +320,7 @@ public class Door : MonoBehaviour
                 }
             }
         }
-        if ((dist.DistanceLeftTo173 <= 1.4) && (dist.DistanceLeftTo173 > 0) && (!togg))
+        if (((dist.DistanceLeftTo173 <= 1.4) && (dist.DistanceLeftTo173 > 0) || (dist.DistanceRightTo173 <= 1.4) && (dist.DistanceRightTo173 > 0)) && (!togg))
         {
             audio = GetComponent<AudioSource>();
             audio.PlayOneShot(open173, 0.7f);

@@ -21,8 +21,11 @@ public class doorb : MonoBehaviour
         {
             if (lib.item1 == 12) { PlayerTransform.position = pos.position; }
             else if (lib.item2 == 12) { PlayerTransform.position = pos.position; }
-            audio = GetComponent<AudioSource>();
-            audio.PlayOneShot(helic, 1f);
+            if (lib.item1 == 12 || lib.item2 == 12)
+            {
+                audio = GetComponent<AudioSource>();
+                audio.PlayOneShot(helic, 1f);
+            }
         }
     }
 

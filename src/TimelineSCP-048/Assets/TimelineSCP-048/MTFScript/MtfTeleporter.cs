@@ -995,6 +995,7 @@ public class MtfTeleporter : MonoBehaviour
                 }                
                 else
                 {
+                    distanceToTarget = Vector3.Distance(waypoint1.position, transform.position);
                     num = 1;
                     audio = GetComponent<AudioSource>();
                     audio.PlayOneShot(impact, 0.7F);
