@@ -83,7 +83,7 @@ public class Door : MonoBehaviour
     public void click()
     {
         MainCamera = GameObject.Find("Main Camera");
-        LanguageSettings lang = (LanguageSettings)MainCamera.GetComponent(typeof(LanguageSettings));
+        LanguageSettings lang = MainCamera.GetComponent<LanguageSettings>();
         if (RoomPlace.num == num)
         {
             if ((dist.Distance <= 4))

@@ -7,8 +7,7 @@ public class PlayerAnimator : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-	bool sas = true;
-			if (Player.IsMovingPrimary == sas & Player.IsMovingSecondary == false)
+			if (Player.IsMovingPrimary == true & Player.IsMovingSecondary == false)
             {
                 GetComponent<Animator>().SetBool("go1", true);
 				GetComponent<Animator>().SetBool("go2", false);
@@ -18,7 +17,7 @@ public class PlayerAnimator : MonoBehaviour {
                 GetComponent<Animator>().SetBool("go1", false);
 				GetComponent<Animator>().SetBool("go2", false);
 			}
-            if (Player.IsMovingSecondary == sas & Player.IsMovingPrimary == false)
+            if (Player.IsMovingSecondary == true & Player.IsMovingPrimary == false)
             {
                 GetComponent<Animator>().SetBool("go2", true);
 				GetComponent<Animator>().SetBool("go1", false);
