@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System.Security.Cryptography;
 public class MtfController : MonoBehaviour {
 	public bool isAct;
 	public MtfTeleporter SpawnState;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System.Security.Cryptography;
 public class MtfRightTrigger : MonoBehaviour {
 	public MtfController MtfController;
 	public float dis;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System.Security.Cryptography;
 public class MtfRoomTrigger : MonoBehaviour
 {
     public MtfController MtfController;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System.Security.Cryptography;
 public class PocketDimensionRoom : MonoBehaviour {
 	public GameObject BackgroundOne;
 	public GameObject BackgroundTwo;
